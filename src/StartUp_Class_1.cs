@@ -1,0 +1,17 @@
+using Microsoft.VisualBasic;
+
+namespace AlviRio
+{
+    /// <summary>
+    /// Applies the shared assembly loading patch of the licensing component.
+    /// </summary>
+    public class StartUp_Class_1
+    {
+        public static void Init()
+        {
+            // Null arguments make the component fall back to the current domain and its own
+            // executing assembly.
+            License_AutoLisp.LoadSharedDlls.Patch(null, null);
+        }
+    }
+}
