@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 
 namespace AlviRio
@@ -7,6 +8,10 @@ namespace AlviRio
     /// </summary>
     public class StartUp_Class_1
     {
+        /// <summary>
+        /// Not inlined, so that License_AutoLisp is bound only when this runs, after the local resolver is registered.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Init()
         {
             // Null arguments make the component fall back to the current domain and its own
