@@ -45,7 +45,7 @@ namespace AlviRio
             // For example, "C:\Program Files (x86)" becomes "C:\Program Files".
             if (LikeOperator.LikeString(dir, "*(x86)", CompareMethod.Binary))
                 // chop off " (x86)"
-                dir = dir.Substring(0, (dir.Length - " (x86)".Length));
+                dir = dir.Substring(0, dir.Length - " (x86)".Length);
             return dir;
         }
 
@@ -62,18 +62,18 @@ namespace AlviRio
                 // Compares only the simple name before the first comma, so version, culture and
                 // key token are ignored. A referenced name without a comma would make Substring
                 // throw.
-                if ((refName.FullName.Substring(0, refName.FullName.IndexOf(","))) == name)
+                if (refName.FullName.Substring(0, refName.FullName.IndexOf(",")) == name)
                 {
                     // assume the filename equals it's assemblyname
-                    path = (Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), "FENROTOR World", "Shared Files", (name) + ".dll"));
+                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "FENROTOR World", "Shared Files", name + ".dll");
                     if (!File.Exists(path))
-                        path = (Path.Combine((mProgramFilePath()), "FENROTOR World", "Shared Files", (name) + ".dll"));
+                        path = Path.Combine(mProgramFilePath(), "FENROTOR World", "Shared Files", name + ".dll");
                     if (!File.Exists(path))
-                        path = (Path.Combine((Path.GetDirectoryName((MyProject.Application.Info.DirectoryPath))), "Shared Files", (name) + ".dll"));
+                        path = Path.Combine(Path.GetDirectoryName(MyProject.Application.Info.DirectoryPath), "Shared Files", name + ".dll");
                     if (!File.Exists(path))
-                        path = (Path.Combine(MyProject.Application.Info.DirectoryPath, "Shared Files", (name) + ".dll"));
+                        path = Path.Combine(MyProject.Application.Info.DirectoryPath, "Shared Files", name + ".dll");
                     // Returning null lets the default loader, or any other handler, keep trying.
-                    return File.Exists((path)) ? Assembly.LoadFrom((path)) : default;
+                    return File.Exists(path) ? Assembly.LoadFrom(path) : default;
                 }
             }
 
