@@ -11,10 +11,10 @@ namespace AlviRio
         {
             // patch the active appdomain to load extra DLL from the application folder
             // used to locate DLLs / assemblies that exists in another folder than the CAD executable
-            AlviRio.SharedAssemblyLoadingPatch.Patch();
+            SharedAssemblyLoadingPatch.Patch();
             // Runs after the local resolver is registered, so the licensing component's assemblies
             // can already be found in the shared folders.
-            AlviRio.StartUp_Class_1.Init();
+            StartUp_Class_1.Init();
         }
 
         #endregion
